@@ -8,7 +8,6 @@ using System.Windows.Forms;
 
 namespace SS_Optimizer
 {
-    [DesignerGenerated]
     public partial class Form1 : Form
     {
         internal virtual Button Button1 { get; set; }
@@ -90,6 +89,32 @@ namespace SS_Optimizer
         internal virtual Label Label66 { get; set; }
         internal virtual Label Label67 { get; set; }
         internal virtual Timer Timer24 { get; set; }
+        internal virtual TabPage TabPage1 { get; set; }
+        internal virtual TabPage TabPage2 { get; set; }
+        internal virtual TabPage TabPage4 { get; set; }
+        internal virtual TabPage TabPage7 { get; set; }
+        internal virtual TabPage TabPage9 { get; set; }
+        internal virtual Panel Panel1 { get; set; }
+        internal virtual Panel Panel2 { get; set; }
+        internal virtual PictureBox PictureBox3 { get; set; }
+        internal virtual PictureBox PictureBox10 { get; set; }
+        internal virtual PictureBox PictureBox13 { get; set; }
+        internal virtual ProgressBar ProgressBar4 { get; set; }
+        internal virtual ProgressBar ProgressBar5 { get; set; }
+        internal virtual RichTextBox RichTextBox1 { get; set; }
+        internal virtual Label Label5 { get; set; }
+        internal virtual Label Label37 { get; set; }
+        internal virtual Label Label39 { get; set; }
+        internal virtual Label Label42 { get; set; }
+        internal virtual Button Button4 { get; set; }
+        internal virtual Button Button5 { get; set; }
+        internal virtual Button Button9 { get; set; }
+        internal virtual Timer Timer3 { get; set; }
+        internal virtual Timer Timer10 { get; set; }
+        internal virtual Timer Timer11 { get; set; }
+        internal virtual Timer Timer12 { get; set; }
+        internal virtual Timer Timer13 { get; set; }
+        internal virtual Timer Timer14 { get; set; }
         private void Timer17_Tick(object sender, EventArgs e)
         {
             Label Label = Label46;

@@ -305,7 +305,7 @@ namespace SS_Optimizer
             {
                 this.Cursor = Cursors.WaitCursor;
                 Cursor = Cursors.Default;
-                System.Net.HttpWebRequest req = (System.Net.HttpWebRequest)System.Net.WebRequest.Create("https://updates.example/Smart-Speed-Optimizer/master/Version.txt");
+                System.Net.HttpWebRequest req = (System.Net.HttpWebRequest)System.Net.WebRequest.Create(UpdateServer + "Version.txt");
                 System.Net.HttpWebResponse res = (System.Net.HttpWebResponse)req.GetResponse();
                 System.IO.StreamReader reader = new System.IO.StreamReader(res.GetResponseStream());
                 string newestVer = reader.ReadToEnd();
@@ -331,8 +331,8 @@ namespace SS_Optimizer
                             Directory.CreateDirectory(@"C:\ProgramData\Smart-Speed_Optimizer\Update");
                         try
                         {
-                            My.MyProject.Computer.Network.DownloadFile("https://updates.example/Smart-Speed-Optimizer/master/SS-Optimizer_updater.exe", @"C:\ProgramData\Smart-Speed_Optimizer\Update\SS-Optimizer_updater.exe");
-                            My.MyProject.Computer.Network.DownloadFile("https://updates.example/Smart-Speed-Optimizer/master/Version.txt", @"C:\ProgramData\Smart-Speed_Optimizer\Update\Version.txt");
+                            My.MyProject.Computer.Network.DownloadFile(UpdateServer + "SS-Optimizer_updater.exe", @"C:\ProgramData\Smart-Speed_Optimizer\Update\SS-Optimizer_updater.exe");
+                            My.MyProject.Computer.Network.DownloadFile(UpdateServer + "Version.txt", @"C:\ProgramData\Smart-Speed_Optimizer\Update\Version.txt");
                             File.WriteAllText(@"C:\ProgramData\Smart-Speed_Optimizer\Update\Old-version.txt", Application.ProductVersion);
                         }
                         catch (Exception ex)
@@ -343,7 +343,7 @@ namespace SS_Optimizer
                         }
 
                         TabControl1.SelectedTab = TabPage7;
-                        System.Net.HttpWebRequest notes = (System.Net.HttpWebRequest)System.Net.WebRequest.Create("https://updates.example/Smart-Speed-Optimizer/master/Release_Notes.txt");
+                        System.Net.HttpWebRequest notes = (System.Net.HttpWebRequest)System.Net.WebRequest.Create(UpdateServer + "Release_Notes.txt");
                         System.Net.HttpWebResponse note = (System.Net.HttpWebResponse)notes.GetResponse();
                         System.IO.StreamReader releasenotes = new System.IO.StreamReader(note.GetResponseStream());
                         string RNote = releasenotes.ReadToEnd();
@@ -377,7 +377,7 @@ namespace SS_Optimizer
             Button5.Text = string.Format("{0} MB / {1} MB", decimal.Divide(decimal.Divide(new decimal(e.BytesReceived), new decimal(1024L)), new decimal(1024L)).ToString("0.00"), decimal.Divide(decimal.Divide(new decimal(e.TotalBytesToReceive), new decimal(1024L)), new decimal(1024L)).ToString("0.00"));
             if(Conversions.ToDouble(Label42.Text)==50.00)
             {
-                My.MyProject.Computer.Network.DownloadFile("https://updates.example/Smart-Speed-Optimizer/master/SSO-data.zip", @"C:\ProgramData\Smart-Speed_Optimizer\Update\SSO-data.zip");
+                My.MyProject.Computer.Network.DownloadFile(UpdateServer + "SSO-data.zip", @"C:\ProgramData\Smart-Speed_Optimizer\Update\SSO-data.zip");
             }
 
             if (Conversions.ToDouble(Label42.Text) == 100.00)
@@ -390,7 +390,7 @@ namespace SS_Optimizer
             try
             {
                 wc.DownloadProgressChanged += ProgressBarx;
-                wc.DownloadFileAsync(new Uri("https://updates.example/Smart-Speed-Optimizer/master/SS-Optimizer.exe"), @"C:\ProgramData\Smart-Speed_Optimizer\Update\SS-Optimizer.exe");
+                wc.DownloadFileAsync(new Uri(UpdateServer + "SS-Optimizer.exe"), @"C:\ProgramData\Smart-Speed_Optimizer\Update\SS-Optimizer.exe");
             }
             catch (Exception ex)
             {

@@ -1,0 +1,27 @@
+using System;
+using System.IO;
+using Microsoft.VisualBasic.CompilerServices;
+using Xunit;
+
+namespace SS_Optimizer.Tests
+{
+    public class StartTests
+    {
+        [Fact]
+        public void OpensOnHomeAndTellsWhenLastCleaned()
+        {
+            using (Form1 form = Ui.Start())
+            {
+                File.WriteAllText(Ui.Data + "cln_LogTime.txt", Conversions.ToString(DateTime.Now.AddMinutes(-1)));
+                Assert.Same(form.TabPage1, form.TabControl1.SelectedTab);
+                Ui.Until(() => !form.Timer24.Enabled);
+                Assert.True(form.Label64.Visible);
+                Assert.Matches("^Last cleaned 1 min [0-9]+ sec ago$", form.Label64.Text);
+
+                File.Delete(Ui.Data + "cln_LogTime.txt");
+                form.Button9.PerformClick();
+                Assert.False(form.Label64.Visible);
+            }
+        }
+    }
+}
