@@ -55,9 +55,7 @@ namespace SS_Optimizer
             PictureBox9 = new PictureBox { Location = new Point(742, 4), Size = new Size(24, 24), BackColor = Color.Gray, Cursor = Cursors.Hand, Visible = false };
             Panel2 = new Panel { Location = new Point(0, 0), Size = new Size(800, 32), BackColor = Color.Black };
             PictureBox3 = new PictureBox { Location = new Point(10, 10), Size = new Size(12, 12), BackColor = Color.Lime };
-            Label5 = new Label { Location = new Point(30, 390), AutoSize = true, Text = "Cleaning...", Visible = false };
             Panel2.Controls.Add(PictureBox3);
-            Panel2.Controls.Add(new Label { Location = new Point(30, 8), AutoSize = true, Text = "Smart Speed Optimizer" });
             Panel1 = new Panel { Location = new Point(0, 32), Size = new Size(160, 448), BackColor = Color.FromArgb(45, 45, 45) };
             Button7 = new Button { Location = new Point(10, 20), Size = new Size(140, 36), Text = "Home", FlatStyle = FlatStyle.Flat, BackColor = Color.Red, Visible = false };
             Button6 = new Button { Location = new Point(10, 64), Size = new Size(140, 36), Text = "Cleaner", FlatStyle = FlatStyle.Flat, BackColor = Purple };
@@ -81,6 +79,7 @@ namespace SS_Optimizer
             Button9 = new Button { Location = new Point(30, 275), Size = new Size(90, 28), Text = "Refresh", FlatStyle = FlatStyle.Flat };
             ProgressBar1 = new ProgressBar { Location = new Point(30, 330), Size = new Size(580, 12) };
             ProgressBar2 = new ProgressBar { Location = new Point(30, 352), Size = new Size(580, 12) };
+            Label5 = new Label { Location = new Point(30, 390), AutoSize = true, Text = "Cleaning...", Visible = false };
             Label65 = new Label { Visible = false };
             Label66 = new Label { Visible = false };
             Label67 = new Label { Visible = false };
