@@ -560,6 +560,7 @@ namespace SS_Optimizer
             {
                 var streamReader = My.MyProject.Computer.FileSystem.OpenTextFileReader("C:\\ProgramData\\Smart-Speed_Optimizer\\cln_LogTime.txt");
                 string value2 = streamReader.ReadLine();
+                streamReader.Close();
                 DateTimePicker1.Value = Conversions.ToDate(value2);
                 DateTimePicker2.Value = DateTime.Now;
                 if (DateTime.Compare(DateTimePicker2.Value, DateTimePicker1.Value) < 0)
@@ -568,7 +569,7 @@ namespace SS_Optimizer
                 var time = DateTimePicker2.Value;
                 var time2 = Conversions.ToDate(value2);
                 var time3 = time2 - time;
-                Label65.Text = time3.ToString("%h");
+                Label65.Text = Conversions.ToString(Math.Floor(time3.Duration().TotalHours));
                 Label66.Text = time3.ToString("%m");
                 Label67.Text = time3.ToString("%s");
                 if (Operators.CompareString(Label65.Text, "0", false) == 0 & Operators.CompareString(Label66.Text, "0", false) == 0)
@@ -577,7 +578,7 @@ namespace SS_Optimizer
                     Label64.Text = "Last cleaned " + time3.ToString("%m") + " min " + time3.ToString("%s") + " sec ago";
                 else
                 {
-                    Label64.Text = "Last cleaned " + time3.ToString("%h") + " h " + time3.ToString("%m") + " min " + time3.ToString("%s") + " sec ago";
+                    Label64.Text = "Last cleaned " + Label65.Text + " h " + time3.ToString("%m") + " min " + time3.ToString("%s") + " sec ago";
                 }
 
                 Label64.Visible = true;
@@ -595,6 +596,7 @@ namespace SS_Optimizer
             {
                 var streamReader = My.MyProject.Computer.FileSystem.OpenTextFileReader("C:\\ProgramData\\Smart-Speed_Optimizer\\cln_LogTime.txt");
                 string value2 = streamReader.ReadLine();
+                streamReader.Close();
                 DateTimePicker1.Value = Conversions.ToDate(value2);
                 DateTimePicker2.Value = DateTime.Now;
                 if (DateTime.Compare(DateTimePicker2.Value, DateTimePicker1.Value) < 0)
@@ -603,7 +605,7 @@ namespace SS_Optimizer
                 var time = DateTimePicker2.Value;
                 var time2 = Conversions.ToDate(value2);
                 var time3 = time2 - time;
-                Label65.Text = time3.ToString("%h");
+                Label65.Text = Conversions.ToString(Math.Floor(time3.Duration().TotalHours));
                 Label66.Text = time3.ToString("%m");
                 Label67.Text = time3.ToString("%s");
                 if (Operators.CompareString(Label65.Text, "0", false) == 0 & Operators.CompareString(Label66.Text, "0", false) == 0)
@@ -619,7 +621,7 @@ namespace SS_Optimizer
                     Label64.Text = "Last cleaned " + time3.ToString("%m") + " min " + time3.ToString("%s") + " sec ago";
                 else
                 {
-                    Label64.Text = "Last cleaned " + time3.ToString("%h") + " h " + time3.ToString("%m") + " min " + time3.ToString("%s") + " sec ago";
+                    Label64.Text = "Last cleaned " + Label65.Text + " h " + time3.ToString("%m") + " min " + time3.ToString("%s") + " sec ago";
                 }
 
                 Label64.Visible = true;
