@@ -304,11 +304,12 @@ namespace SS_Optimizer
             try
             {
                 this.Cursor = Cursors.WaitCursor;
-                Cursor = Cursors.Default;
                 System.Net.HttpWebRequest req = (System.Net.HttpWebRequest)System.Net.WebRequest.Create(UpdateServer + "Version.txt");
                 System.Net.HttpWebResponse res = (System.Net.HttpWebResponse)req.GetResponse();
                 System.IO.StreamReader reader = new System.IO.StreamReader(res.GetResponseStream());
                 string newestVer = reader.ReadToEnd();
+                reader.Close();
+                Cursor = Cursors.Default;
                 string getProductVersion = Application.ProductVersion;
                 bool isUpdateAvailable = newestVer.Contains(getProductVersion);
                 if (isUpdateAvailable)
@@ -347,6 +348,7 @@ namespace SS_Optimizer
                         System.Net.HttpWebResponse note = (System.Net.HttpWebResponse)notes.GetResponse();
                         System.IO.StreamReader releasenotes = new System.IO.StreamReader(note.GetResponseStream());
                         string RNote = releasenotes.ReadToEnd();
+                        releasenotes.Close();
                         RichTextBox1.Text = RNote;
                         Button5.Focus();
                         Label37.Text = newestVer;
@@ -359,6 +361,7 @@ namespace SS_Optimizer
             {
                 ProjectData.SetProjectError(ex);
                 Exception ox = ex;
+                Cursor = Cursors.Default;
                 Interaction.MsgBox("Internet not connected!", Constants.vbExclamation, "Update");
                 ProjectData.ClearProjectError();
             }
@@ -372,10 +375,11 @@ namespace SS_Optimizer
 
         private void ProgressBarx(object Sender,System.Net.DownloadProgressChangedEventArgs e)
         {
+            int lastPercentage = ProgressBar5.Value;
             ProgressBar5.Value = e.ProgressPercentage;
             Label42.Text = e.ProgressPercentage.ToString();
             Button5.Text = string.Format("{0} MB / {1} MB", decimal.Divide(decimal.Divide(new decimal(e.BytesReceived), new decimal(1024L)), new decimal(1024L)).ToString("0.00"), decimal.Divide(decimal.Divide(new decimal(e.TotalBytesToReceive), new decimal(1024L)), new decimal(1024L)).ToString("0.00"));
-            if(Conversions.ToDouble(Label42.Text)==50.00)
+            if(Conversions.ToDouble(Label42.Text)==50.00 && lastPercentage != 50)
             {
                 My.MyProject.Computer.Network.DownloadFile(UpdateServer + "SSO-data.zip", @"C:\ProgramData\Smart-Speed_Optimizer\Update\SSO-data.zip");
             }
@@ -411,7 +415,10 @@ namespace SS_Optimizer
 
         void Timer13_Tick(object sender, EventArgs e)
         {
+            Image oldImage = PictureBox10.Image;
             PictureBox10.Image = Image.FromFile(@"C:\ProgramData\Smart-Speed_Optimizer\icn\updt2.png");
+            if (oldImage != null)
+                oldImage.Dispose();
             Button2.ForeColor = Color.White;
             Timer14.Start();
             Timer13.Stop();
@@ -419,7 +426,10 @@ namespace SS_Optimizer
 
         void Timer14_Tick(object sender, EventArgs e)
         {
+            Image oldImage = PictureBox10.Image;
             PictureBox10.Image = Image.FromFile(@"C:\ProgramData\Smart-Speed_Optimizer\icn\updt.png");
+            if (oldImage != null)
+                oldImage.Dispose();
             Button2.ForeColor = Color.Silver;
             Timer13.Start();
             Timer14.Stop();

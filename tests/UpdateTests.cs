@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
 using System.Net.Sockets;
+using System.Threading;
 using System.Windows.Forms;
 using Xunit;
 
@@ -31,6 +32,18 @@ namespace SS_Optimizer.Tests
             }
         }
 
+        // Keeps what the callbacks posted to the form's thread, such as the download's progress reports, throw.
+        class RecordingContext : SynchronizationContext
+        {
+            readonly SynchronizationContext form = Current;
+            public readonly List<Exception> Thrown = new List<Exception>();
+
+            public override void Post(SendOrPostCallback callback, object state)
+            {
+                form.Post(s => { try { callback(s); } catch (Exception ex) { Thrown.Add(ex); } }, state);
+            }
+        }
+
         [Fact]
         public void NewerVersionDownloadsTheUpdateWithItsReleaseNotes()
         {
@@ -49,11 +62,15 @@ namespace SS_Optimizer.Tests
                     Assert.StartsWith("Version 9.9.9", form.RichTextBox1.Text);
                     Assert.Equal("1.0.0", File.ReadAllText(Ui.Data + @"Update\Old-version.txt"));
 
+                    // The archive is fetched once, at 50 %, however many progress reports come at 50 %.
+                    var context = new RecordingContext();
+                    SynchronizationContext.SetSynchronizationContext(context);
                     Ui.Until(() => form.ProgressBar5.Value == 100 && !form.wc.IsBusy);
                     form.Timer12.Stop();
                     Assert.Equal("16.00 MB / 16.00 MB", form.Button5.Text);
                     Assert.Equal(16 << 20, new FileInfo(Ui.Data + @"Update\SS-Optimizer.exe").Length);
                     Assert.True(File.Exists(Ui.Data + @"Update\SSO-data.zip"));
+                    Assert.Empty(context.Thrown);
                     Assert.True(File.Exists(Ui.Data + @"Update\SS-Optimizer_updater.exe"));
                 }
             });
