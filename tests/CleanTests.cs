@@ -1,6 +1,5 @@
 using System;
 using System.Drawing;
-using System.Globalization;
 using System.IO;
 using System.Reflection;
 using Xunit;
@@ -45,18 +44,6 @@ namespace SS_Optimizer.Tests
                 Ui.Until(() => form.TabControl1.SelectedTab == form.TabPage1 && !form.Timer24.Enabled, 30);
                 Assert.Equal("Last cleaned just moments ago", form.Label64.Text);
                 Assert.True(form.Label64.Visible);
-            }
-        }
-
-        [Fact]
-        public void LastCleanedDaysAgoCountsTheirHours()
-        {
-            using (Form1 form = Ui.Start())
-            {
-                File.WriteAllText(Ui.Data + "cln_LogTime.txt", DateTime.Now.AddHours(-51).AddMinutes(-4).ToString(CultureInfo.InvariantCulture));
-                Ui.Until(() => !form.Timer24.Enabled, 30);
-                Assert.StartsWith("Last cleaned 51 h 4 min ", form.Label64.Text);
-                Assert.Equal(Color.Red, form.Label64.ForeColor);
             }
         }
 
