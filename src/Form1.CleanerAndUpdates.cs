@@ -178,8 +178,6 @@ namespace SS_Optimizer
                 Timer15.Start();
             }
         }
-        #endregion
-        #region Events2
 
         private string checkIfValueIsDecimal(string value)
         {
