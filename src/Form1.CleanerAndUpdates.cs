@@ -16,9 +16,7 @@ namespace SS_Optimizer
         void Timer7_Tick(object sender, EventArgs e)
         {
             // Normal Cleaning In Progress
-            System.Windows.Forms.Label A = Label13;
-            Label a = A;
-            A.Text = Conversions.ToString(Conversions.ToDouble(a.Text) + 1);
+            Label13.Text = Conversions.ToString(Conversions.ToDouble(Label13.Text) + 1);
             if (Conversions.ToDouble(Label13.Text) == 10.0)
                 ProgressBar4.Value = 30;
 
@@ -31,7 +29,6 @@ namespace SS_Optimizer
                 FileInfo[] files = di.GetFiles();
                 int i = 0;
                 FileInfo fi;
-                Exception ex;
                 for (; i < files.Length; i++)
                 {
                     fi = files[i];
@@ -39,10 +36,9 @@ namespace SS_Optimizer
                     {
                         fi.Delete();
                     }
-                    catch (Exception ex2)
+                    catch (Exception ex)
                     {
-                        ProjectData.SetProjectError(ex2);
-                        ex = ex2;
+                        ProjectData.SetProjectError(ex);
                         ProjectData.ClearProjectError();
                     }
                 }
@@ -54,10 +50,9 @@ namespace SS_Optimizer
                     {
                         di2.Delete(true);
                     }
-                    catch (Exception ex2)
+                    catch (Exception ex)
                     {
-                        ProjectData.SetProjectError(ex2);
-                        ex = ex2;
+                        ProjectData.SetProjectError(ex);
                         ProjectData.ClearProjectError();
                     }
                 }
@@ -82,7 +77,6 @@ namespace SS_Optimizer
                     FileInfo[] files2 = folder.GetFiles();
                     int j = 0;
                     FileInfo fi2;
-                    Exception ex3;
                     for (; j < files2.Length; j++)
                     {
                         fi2 = files2[j];
@@ -90,10 +84,9 @@ namespace SS_Optimizer
                         {
                             fi2.Delete();
                         }
-                        catch (Exception ex2)
+                        catch (Exception ex)
                         {
-                            ProjectData.SetProjectError(ex2);
-                            ex3 = ex2;
+                            ProjectData.SetProjectError(ex);
                             ProjectData.ClearProjectError();
                         }
                     }
@@ -105,15 +98,13 @@ namespace SS_Optimizer
                         {
                             sd.Delete(true);
                         }
-                        catch (Exception ex2)
+                        catch (Exception ex)
                         {
-                            ProjectData.SetProjectError(ex2);
-                            ex3 = ex2;
+                            ProjectData.SetProjectError(ex);
                             ProjectData.ClearProjectError();
                         }
                     }
                 }
-                else { }
                 ProgressBar4.Value = 80;
             }
             if (Conversions.ToDouble(Label13.Text) == 80.0)
@@ -203,8 +194,7 @@ namespace SS_Optimizer
             long PB = 1125899906842624L;
             long RealBytes = Conversions.ToLong(ObjectSize);
             bool flag = RealBytes >= 0L && RealBytes <= (long)(KB - 1);
-            bool flag2 = flag;
-            if (flag2)
+            if (flag)
             {
                 flag = (Conversions.ToDouble(this.checkIfValueIsDecimal(Conversions.ToString(decimal.Divide(Conversions.ToDecimal(ObjectSize), new decimal(Bytes))))) < 1000.0);
                 if (flag)
@@ -215,8 +205,7 @@ namespace SS_Optimizer
             else
             {
                 flag = (RealBytes >= (long)KB && RealBytes <= (long)(MB - 1));
-                bool flag3 = flag;
-                if (flag3)
+                if (flag)
                 {
                     flag = (Conversions.ToDouble(this.checkIfValueIsDecimal(Conversions.ToString(decimal.Divide(Conversions.ToDecimal(ObjectSize), new decimal(KB))))) < 1000.0);
                     if (flag)
@@ -227,8 +216,7 @@ namespace SS_Optimizer
                 else
                 {
                     flag = (RealBytes >= (long)MB && RealBytes <= (long)(GB - 1));
-                    bool flag4 = flag;
-                    if (flag4)
+                    if (flag)
                     {
                         flag = (Conversions.ToDouble(this.checkIfValueIsDecimal(Conversions.ToString(decimal.Divide(Conversions.ToDecimal(ObjectSize), new decimal(MB))))) < 1000.0);
                         if (flag)
@@ -239,8 +227,7 @@ namespace SS_Optimizer
                     else
                     {
                         flag = (RealBytes >= (long)GB && RealBytes <= (TB - 1L));
-                        bool flag5 = flag;
-                        if (flag5)
+                        if (flag)
                         {
                             flag = (Conversions.ToDouble(this.checkIfValueIsDecimal(Conversions.ToString(decimal.Divide(Conversions.ToDecimal(ObjectSize), new decimal(GB))))) < 1000.0);
                             if (flag)
@@ -251,8 +238,7 @@ namespace SS_Optimizer
                         else
                         {
                             flag = (RealBytes >= TB && RealBytes <= (PB - 1L));
-                            bool flag6 = flag;
-                            if (flag6)
+                            if (flag)
                             {
                                 flag = (Conversions.ToDouble(this.checkIfValueIsDecimal(Conversions.ToString(decimal.Divide(Conversions.ToDecimal(ObjectSize), new decimal(TB))))) < 1000.0);
                                 if (flag)
@@ -337,7 +323,6 @@ namespace SS_Optimizer
                         catch (Exception ex)
                         {
                             ProjectData.SetProjectError(ex);
-                            Exception ex2 = ex;
                             ProjectData.ClearProjectError();
                         }
 
@@ -358,7 +343,6 @@ namespace SS_Optimizer
             catch (Exception ex)
             {
                 ProjectData.SetProjectError(ex);
-                Exception ox = ex;
                 Cursor = Cursors.Default;
                 Interaction.MsgBox("Internet not connected!", Constants.vbExclamation, "Update");
                 ProjectData.ClearProjectError();
@@ -397,7 +381,6 @@ namespace SS_Optimizer
             catch (Exception ex)
             {
                 ProjectData.SetProjectError(ex);
-                Exception ex2 = ex;
                 Interaction.MsgBox("Internet not connected!", Constants.vbCritical, "Smart Speed Optimizer");
                 ProjectData.ClearProjectError();
             }
@@ -530,19 +513,16 @@ namespace SS_Optimizer
         void Timer15_Tick(object sender, EventArgs e)
         {
             bool flag = File.Exists(@"C:\ProgramData\Smart-Speed_Optimizer\u-clean.txt");
-            bool flag2 = flag;
-            if (flag2)
+            if (flag)
             {
                 File.WriteAllText(@"C:\ProgramData\Smart-Speed_Optimizer\cln_LogTime.txt", Conversions.ToString(DateTime.Now));
             }
             Timer15.Interval = 1000;
             flag = (Conversions.ToDouble(Label16.Text) == Conversion.Val(Label16.Text) - 1.0);
-            bool flag3 = flag;
-            if (!flag3)
+            if (!flag)
             {
                 flag = (Conversions.ToDouble(Label16.Text) == 0.0);
-                bool flag4 = flag;
-                if (flag4)
+                if (flag)
                 {
                     Timer15.Stop();
                     Button7.PerformClick();
@@ -562,8 +542,7 @@ namespace SS_Optimizer
         {
             Timer16.Stop();
             bool flag = File.Exists(@"C:\ProgramData\Smart-Speed_Optimizer\F-stopS.txt");
-            bool flag2 = flag;
-            if (flag2)
+            if (flag)
             {
                 TabControl1.SelectedTab = TabPage9;
                 PictureBox13.Image = Image.FromFile(@"C:\ProgramData\Smart-Speed_Optimizer\animate\fxxsee.gif");
@@ -574,8 +553,7 @@ namespace SS_Optimizer
             else
             {
                 flag = File.Exists(@"C:\ProgramData\Smart-Speed_Optimizer\F-cln.txt");
-                flag2 = flag;
-                if (flag2)
+                if (flag)
                 {
                     string fileName = @"C:\ProgramData\Smart-Speed_Optimizer\snd\cln.wav";
                     System.Media.SoundPlayer snd = new System.Media.SoundPlayer(fileName);
@@ -604,8 +582,7 @@ namespace SS_Optimizer
                     Button7.Visible = false;
                     Button2.Enabled = false;
                     PictureBox9.Visible = true;
-                    bool flag3 = File.Exists(@"C:\ProgramData\Smart-Speed_Optimizer\F-cln.txt");
-                    if (flag3)
+                    if (File.Exists(@"C:\ProgramData\Smart-Speed_Optimizer\F-cln.txt"))
                     {
                         Label33.Visible = true;
                         Label29.Visible = true;
@@ -626,8 +603,7 @@ namespace SS_Optimizer
                     return;
                 }
                 flag = File.Exists(@"C:\ProgramData\Smart-Speed_Optimizer\F-speed.txt");
-                flag2 = flag;
-                if (flag2)
+                if (flag)
                 {
                     TabControl1.SelectedTab = TabPage10;
                     Timer19.Start();

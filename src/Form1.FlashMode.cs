@@ -117,8 +117,7 @@ namespace SS_Optimizer
         internal virtual Timer Timer14 { get; set; }
         private void Timer17_Tick(object sender, EventArgs e)
         {
-            Label Label = Label46;
-            Label.Text = Conversions.ToString(Conversions.ToDouble(Label.Text) + 1.0);
+            Label46.Text = Conversions.ToString(Conversions.ToDouble(Label46.Text) + 1.0);
             if (Conversions.ToDouble(Label46.Text) == 30.0)
             {
                 StartStop();
@@ -419,8 +418,7 @@ namespace SS_Optimizer
 
         private void Timer21_Tick(object sender, EventArgs e)
         {
-            Label Label = Label59;
-            Label.Text = Conversions.ToString(Conversions.ToDouble(Label.Text) + 1.0);
+            Label59.Text = Conversions.ToString(Conversions.ToDouble(Label59.Text) + 1.0);
             if (Conversions.ToDouble(Label59.Text) == 2.0)
                 Label55.ForeColor = Color.Teal;
             if (Conversions.ToDouble(Label59.Text) == 3.0)

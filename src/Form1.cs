@@ -311,8 +311,7 @@ namespace SS_Optimizer
             Button7.Visible = false;
             Button2.Enabled = false;
             PictureBox9.Visible = true;
-            bool flag3 = File.Exists(@"C:\ProgramData\Smart-Speed_Optimizer\F-cln.txt");
-            if (flag3)
+            if (File.Exists(@"C:\ProgramData\Smart-Speed_Optimizer\F-cln.txt"))
             {
                 Label33.Visible = true;
                 Label29.Visible = true;
@@ -335,8 +334,7 @@ namespace SS_Optimizer
         void Timer5_Tick(object sender, EventArgs e)
         {
             // Collecting what Timer7 will clean
-            Label A = Label1;
-            A.Text = Conversions.ToString(Conversions.ToDouble(A.Text) + 1);
+            Label1.Text = Conversions.ToString(Conversions.ToDouble(Label1.Text) + 1);
             DirectoryInfo di = new DirectoryInfo(My.MyProject.Computer.FileSystem.SpecialDirectories.Temp);
             if (Conversions.ToDouble(Label1.Text) == 10.0)
             {
