@@ -294,9 +294,8 @@ namespace SS_Optimizer
                 string newestVer = reader.ReadToEnd();
                 reader.Close();
                 Cursor = Cursors.Default;
-                string getProductVersion = Application.ProductVersion;
-                bool isUpdateAvailable = newestVer.Contains(getProductVersion);
-                if (isUpdateAvailable)
+                bool isLatestVersion = newestVer.Contains(Application.ProductVersion);
+                if (isLatestVersion)
                 {
                     Interaction.MsgBox("You are on the Latest Version!", Constants.vbInformation, "Update");
                 }
@@ -355,7 +354,7 @@ namespace SS_Optimizer
             File.WriteAllText(@"C:\ProgramData\Smart-Speed_Optimizer\startup.txt", Application.StartupPath);
         }
 
-        private void ProgressBarx(object Sender,System.Net.DownloadProgressChangedEventArgs e)
+        private void wc_DownloadProgressChanged(object Sender,System.Net.DownloadProgressChangedEventArgs e)
         {
             int lastPercentage = ProgressBar5.Value;
             ProgressBar5.Value = e.ProgressPercentage;
@@ -375,7 +374,7 @@ namespace SS_Optimizer
             Button5.Focus();
             try
             {
-                wc.DownloadProgressChanged += ProgressBarx;
+                wc.DownloadProgressChanged += wc_DownloadProgressChanged;
                 wc.DownloadFileAsync(new Uri(UpdateServer + "SS-Optimizer.exe"), @"C:\ProgramData\Smart-Speed_Optimizer\Update\SS-Optimizer.exe");
             }
             catch (Exception ex)
@@ -614,7 +613,7 @@ namespace SS_Optimizer
             }
         }
 
-        void StartStop()
+        void StopSuperfetch()
         {
             System.ServiceProcess.ServiceController sc = new System.ServiceProcess.ServiceController("Superfetch");
             if (sc.Status.Equals(System.ServiceProcess.ServiceControllerStatus.Stopped) | sc.Status.Equals(System.ServiceProcess.ServiceControllerStatus.StopPending))

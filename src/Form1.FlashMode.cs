@@ -120,7 +120,7 @@ namespace SS_Optimizer
             Label46.Text = Conversions.ToString(Conversions.ToDouble(Label46.Text) + 1.0);
             if (Conversions.ToDouble(Label46.Text) == 30.0)
             {
-                StartStop();
+                StopSuperfetch();
                 Label47.Text = "(2/6)";
             }
 
@@ -557,26 +557,26 @@ namespace SS_Optimizer
             if (File.Exists("C:\\ProgramData\\Smart-Speed_Optimizer\\cln_LogTime.txt"))
             {
                 var streamReader = My.MyProject.Computer.FileSystem.OpenTextFileReader("C:\\ProgramData\\Smart-Speed_Optimizer\\cln_LogTime.txt");
-                string value2 = streamReader.ReadLine();
+                string logTime = streamReader.ReadLine();
                 streamReader.Close();
-                DateTimePicker1.Value = Conversions.ToDate(value2);
+                DateTimePicker1.Value = Conversions.ToDate(logTime);
                 DateTimePicker2.Value = DateTime.Now;
                 if (DateTime.Compare(DateTimePicker2.Value, DateTimePicker1.Value) < 0)
                     DateTimePicker2.Value = DateTimePicker2.Value.AddDays(1.0);
 
-                var time = DateTimePicker2.Value;
-                var time2 = Conversions.ToDate(value2);
-                var time3 = time2 - time;
-                Label65.Text = Conversions.ToString(Math.Floor(time3.Duration().TotalHours));
-                Label66.Text = time3.ToString("%m");
-                Label67.Text = time3.ToString("%s");
+                var now = DateTimePicker2.Value;
+                var cleanedAt = Conversions.ToDate(logTime);
+                var sinceCleaned = cleanedAt - now;
+                Label65.Text = Conversions.ToString(Math.Floor(sinceCleaned.Duration().TotalHours));
+                Label66.Text = sinceCleaned.ToString("%m");
+                Label67.Text = sinceCleaned.ToString("%s");
                 if (Operators.CompareString(Label65.Text, "0", false) == 0 & Operators.CompareString(Label66.Text, "0", false) == 0)
-                    Label64.Text = "Last cleaned " + time3.ToString("%s") + " sec ago";
+                    Label64.Text = "Last cleaned " + sinceCleaned.ToString("%s") + " sec ago";
                 else if (Operators.CompareString(Label65.Text, "0", false) == 0)
-                    Label64.Text = "Last cleaned " + time3.ToString("%m") + " min " + time3.ToString("%s") + " sec ago";
+                    Label64.Text = "Last cleaned " + sinceCleaned.ToString("%m") + " min " + sinceCleaned.ToString("%s") + " sec ago";
                 else
                 {
-                    Label64.Text = "Last cleaned " + Label65.Text + " h " + time3.ToString("%m") + " min " + time3.ToString("%s") + " sec ago";
+                    Label64.Text = "Last cleaned " + Label65.Text + " h " + sinceCleaned.ToString("%m") + " min " + sinceCleaned.ToString("%s") + " sec ago";
                 }
 
                 Label64.Visible = true;
@@ -593,33 +593,33 @@ namespace SS_Optimizer
             if (File.Exists("C:\\ProgramData\\Smart-Speed_Optimizer\\cln_LogTime.txt"))
             {
                 var streamReader = My.MyProject.Computer.FileSystem.OpenTextFileReader("C:\\ProgramData\\Smart-Speed_Optimizer\\cln_LogTime.txt");
-                string value2 = streamReader.ReadLine();
+                string logTime = streamReader.ReadLine();
                 streamReader.Close();
-                DateTimePicker1.Value = Conversions.ToDate(value2);
+                DateTimePicker1.Value = Conversions.ToDate(logTime);
                 DateTimePicker2.Value = DateTime.Now;
                 if (DateTime.Compare(DateTimePicker2.Value, DateTimePicker1.Value) < 0)
                     DateTimePicker2.Value = DateTimePicker2.Value.AddDays(1.0);
 
-                var time = DateTimePicker2.Value;
-                var time2 = Conversions.ToDate(value2);
-                var time3 = time2 - time;
-                Label65.Text = Conversions.ToString(Math.Floor(time3.Duration().TotalHours));
-                Label66.Text = time3.ToString("%m");
-                Label67.Text = time3.ToString("%s");
+                var now = DateTimePicker2.Value;
+                var cleanedAt = Conversions.ToDate(logTime);
+                var sinceCleaned = cleanedAt - now;
+                Label65.Text = Conversions.ToString(Math.Floor(sinceCleaned.Duration().TotalHours));
+                Label66.Text = sinceCleaned.ToString("%m");
+                Label67.Text = sinceCleaned.ToString("%s");
                 if (Operators.CompareString(Label65.Text, "0", false) == 0 & Operators.CompareString(Label66.Text, "0", false) == 0)
                 {
                     if (Conversions.ToDouble(Label67.Text) < 10.0)
                         Label64.Text = "Last cleaned just moments ago";
                     else
                     {
-                        Label64.Text = "Last cleaned " + time3.ToString("%s") + " sec ago";
+                        Label64.Text = "Last cleaned " + sinceCleaned.ToString("%s") + " sec ago";
                     }
                 }
                 else if (Operators.CompareString(Label65.Text, "0", false) == 0)
-                    Label64.Text = "Last cleaned " + time3.ToString("%m") + " min " + time3.ToString("%s") + " sec ago";
+                    Label64.Text = "Last cleaned " + sinceCleaned.ToString("%m") + " min " + sinceCleaned.ToString("%s") + " sec ago";
                 else
                 {
-                    Label64.Text = "Last cleaned " + Label65.Text + " h " + time3.ToString("%m") + " min " + time3.ToString("%s") + " sec ago";
+                    Label64.Text = "Last cleaned " + Label65.Text + " h " + sinceCleaned.ToString("%m") + " min " + sinceCleaned.ToString("%s") + " sec ago";
                 }
 
                 Label64.Visible = true;
