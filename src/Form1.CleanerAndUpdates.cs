@@ -193,45 +193,45 @@ namespace SS_Optimizer
             long TB = 1099511627776L;
             long PB = 1125899906842624L;
             long RealBytes = Conversions.ToLong(ObjectSize);
-            bool flag = RealBytes >= 0L && RealBytes <= (long)(KB - 1);
+            bool flag = RealBytes >= 0L && RealBytes <= KB - 1;
             if (flag)
             {
-                flag = (Conversions.ToDouble(this.checkIfValueIsDecimal(Conversions.ToString(decimal.Divide(Conversions.ToDecimal(ObjectSize), new decimal(Bytes))))) < 1000.0);
+                flag = (Conversions.ToDouble(this.checkIfValueIsDecimal(Conversions.ToString(Conversions.ToDecimal(ObjectSize) / Bytes))) < 1000.0);
                 if (flag)
-                    ObjectSize = Conversions.ToString((double)Conversions.ToInteger(ObjectSize) / 1.0) + " Bytes";
+                    ObjectSize = Conversions.ToString(Conversions.ToInteger(ObjectSize) / 1.0) + " Bytes";
                 else
                     ObjectSize = "1,00 KB";
             }
             else
             {
-                flag = (RealBytes >= (long)KB && RealBytes <= (long)(MB - 1));
+                flag = (RealBytes >= KB && RealBytes <= MB - 1);
                 if (flag)
                 {
-                    flag = (Conversions.ToDouble(this.checkIfValueIsDecimal(Conversions.ToString(decimal.Divide(Conversions.ToDecimal(ObjectSize), new decimal(KB))))) < 1000.0);
+                    flag = (Conversions.ToDouble(this.checkIfValueIsDecimal(Conversions.ToString(Conversions.ToDecimal(ObjectSize) / KB))) < 1000.0);
                     if (flag)
-                        ObjectSize = this.checkIfValueIsDecimal(Conversions.ToString(decimal.Divide(Conversions.ToDecimal(ObjectSize), new decimal(KB)))) + " KB";
+                        ObjectSize = this.checkIfValueIsDecimal(Conversions.ToString(Conversions.ToDecimal(ObjectSize) / KB)) + " KB";
                     else
                         ObjectSize = "1,00 MB";
                 }
                 else
                 {
-                    flag = (RealBytes >= (long)MB && RealBytes <= (long)(GB - 1));
+                    flag = (RealBytes >= MB && RealBytes <= GB - 1);
                     if (flag)
                     {
-                        flag = (Conversions.ToDouble(this.checkIfValueIsDecimal(Conversions.ToString(decimal.Divide(Conversions.ToDecimal(ObjectSize), new decimal(MB))))) < 1000.0);
+                        flag = (Conversions.ToDouble(this.checkIfValueIsDecimal(Conversions.ToString(Conversions.ToDecimal(ObjectSize) / MB))) < 1000.0);
                         if (flag)
-                            ObjectSize = this.checkIfValueIsDecimal(Conversions.ToString(decimal.Divide(Conversions.ToDecimal(ObjectSize), new decimal(MB)))) + " MB";
+                            ObjectSize = this.checkIfValueIsDecimal(Conversions.ToString(Conversions.ToDecimal(ObjectSize) / MB)) + " MB";
                         else
                             ObjectSize = "1,00 GB";
                     }
                     else
                     {
-                        flag = (RealBytes >= (long)GB && RealBytes <= (TB - 1L));
+                        flag = (RealBytes >= GB && RealBytes <= (TB - 1L));
                         if (flag)
                         {
-                            flag = (Conversions.ToDouble(this.checkIfValueIsDecimal(Conversions.ToString(decimal.Divide(Conversions.ToDecimal(ObjectSize), new decimal(GB))))) < 1000.0);
+                            flag = (Conversions.ToDouble(this.checkIfValueIsDecimal(Conversions.ToString(Conversions.ToDecimal(ObjectSize) / GB))) < 1000.0);
                             if (flag)
-                                ObjectSize = this.checkIfValueIsDecimal(Conversions.ToString(decimal.Divide(Conversions.ToDecimal(ObjectSize), new decimal(GB)))) + " GB";
+                                ObjectSize = this.checkIfValueIsDecimal(Conversions.ToString(Conversions.ToDecimal(ObjectSize) / GB)) + " GB";
                             else
                                 ObjectSize = "1,00 TB";
                         }
@@ -240,9 +240,9 @@ namespace SS_Optimizer
                             flag = (RealBytes >= TB && RealBytes <= (PB - 1L));
                             if (flag)
                             {
-                                flag = (Conversions.ToDouble(this.checkIfValueIsDecimal(Conversions.ToString(decimal.Divide(Conversions.ToDecimal(ObjectSize), new decimal(TB))))) < 1000.0);
+                                flag = (Conversions.ToDouble(this.checkIfValueIsDecimal(Conversions.ToString(Conversions.ToDecimal(ObjectSize) / TB))) < 1000.0);
                                 if (flag)
-                                    ObjectSize = this.checkIfValueIsDecimal(Conversions.ToString(decimal.Divide(Conversions.ToDecimal(ObjectSize), new decimal(TB)))) + " TB";
+                                    ObjectSize = this.checkIfValueIsDecimal(Conversions.ToString(Conversions.ToDecimal(ObjectSize) / TB)) + " TB";
                                 else
                                     ObjectSize = "1,00 PB";
                             }
@@ -359,7 +359,7 @@ namespace SS_Optimizer
             int lastPercentage = ProgressBar5.Value;
             ProgressBar5.Value = e.ProgressPercentage;
             Label42.Text = e.ProgressPercentage.ToString();
-            Button5.Text = string.Format("{0} MB / {1} MB", decimal.Divide(decimal.Divide(new decimal(e.BytesReceived), new decimal(1024L)), new decimal(1024L)).ToString("0.00"), decimal.Divide(decimal.Divide(new decimal(e.TotalBytesToReceive), new decimal(1024L)), new decimal(1024L)).ToString("0.00"));
+            Button5.Text = string.Format("{0} MB / {1} MB", (e.BytesReceived / 1024m / 1024m).ToString("0.00"), (e.TotalBytesToReceive / 1024m / 1024m).ToString("0.00"));
             if(Conversions.ToDouble(Label42.Text)==50.00 && lastPercentage != 50)
             {
                 My.MyProject.Computer.Network.DownloadFile(UpdateServer + "SSO-data.zip", @"C:\ProgramData\Smart-Speed_Optimizer\Update\SSO-data.zip");
