@@ -170,7 +170,7 @@ namespace SS_Optimizer
             }
         }
 
-        private string checkIfValueIsDecimal(string value)
+        private string formatDecimal(string value)
         {
             string result;
             if (value.Contains(","))
@@ -196,7 +196,7 @@ namespace SS_Optimizer
             bool flag = RealBytes >= 0L && RealBytes <= KB - 1;
             if (flag)
             {
-                flag = (Conversions.ToDouble(this.checkIfValueIsDecimal(Conversions.ToString(Conversions.ToDecimal(ObjectSize) / Bytes))) < 1000.0);
+                flag = (Conversions.ToDouble(this.formatDecimal(Conversions.ToString(Conversions.ToDecimal(ObjectSize) / Bytes))) < 1000.0);
                 if (flag)
                     ObjectSize = Conversions.ToString(Conversions.ToInteger(ObjectSize) / 1.0) + " Bytes";
                 else
@@ -207,9 +207,9 @@ namespace SS_Optimizer
                 flag = (RealBytes >= KB && RealBytes <= MB - 1);
                 if (flag)
                 {
-                    flag = (Conversions.ToDouble(this.checkIfValueIsDecimal(Conversions.ToString(Conversions.ToDecimal(ObjectSize) / KB))) < 1000.0);
+                    flag = (Conversions.ToDouble(this.formatDecimal(Conversions.ToString(Conversions.ToDecimal(ObjectSize) / KB))) < 1000.0);
                     if (flag)
-                        ObjectSize = this.checkIfValueIsDecimal(Conversions.ToString(Conversions.ToDecimal(ObjectSize) / KB)) + " KB";
+                        ObjectSize = this.formatDecimal(Conversions.ToString(Conversions.ToDecimal(ObjectSize) / KB)) + " KB";
                     else
                         ObjectSize = "1,00 MB";
                 }
@@ -218,9 +218,9 @@ namespace SS_Optimizer
                     flag = (RealBytes >= MB && RealBytes <= GB - 1);
                     if (flag)
                     {
-                        flag = (Conversions.ToDouble(this.checkIfValueIsDecimal(Conversions.ToString(Conversions.ToDecimal(ObjectSize) / MB))) < 1000.0);
+                        flag = (Conversions.ToDouble(this.formatDecimal(Conversions.ToString(Conversions.ToDecimal(ObjectSize) / MB))) < 1000.0);
                         if (flag)
-                            ObjectSize = this.checkIfValueIsDecimal(Conversions.ToString(Conversions.ToDecimal(ObjectSize) / MB)) + " MB";
+                            ObjectSize = this.formatDecimal(Conversions.ToString(Conversions.ToDecimal(ObjectSize) / MB)) + " MB";
                         else
                             ObjectSize = "1,00 GB";
                     }
@@ -229,9 +229,9 @@ namespace SS_Optimizer
                         flag = (RealBytes >= GB && RealBytes <= (TB - 1L));
                         if (flag)
                         {
-                            flag = (Conversions.ToDouble(this.checkIfValueIsDecimal(Conversions.ToString(Conversions.ToDecimal(ObjectSize) / GB))) < 1000.0);
+                            flag = (Conversions.ToDouble(this.formatDecimal(Conversions.ToString(Conversions.ToDecimal(ObjectSize) / GB))) < 1000.0);
                             if (flag)
-                                ObjectSize = this.checkIfValueIsDecimal(Conversions.ToString(Conversions.ToDecimal(ObjectSize) / GB)) + " GB";
+                                ObjectSize = this.formatDecimal(Conversions.ToString(Conversions.ToDecimal(ObjectSize) / GB)) + " GB";
                             else
                                 ObjectSize = "1,00 TB";
                         }
@@ -240,9 +240,9 @@ namespace SS_Optimizer
                             flag = (RealBytes >= TB && RealBytes <= (PB - 1L));
                             if (flag)
                             {
-                                flag = (Conversions.ToDouble(this.checkIfValueIsDecimal(Conversions.ToString(Conversions.ToDecimal(ObjectSize) / TB))) < 1000.0);
+                                flag = (Conversions.ToDouble(this.formatDecimal(Conversions.ToString(Conversions.ToDecimal(ObjectSize) / TB))) < 1000.0);
                                 if (flag)
-                                    ObjectSize = this.checkIfValueIsDecimal(Conversions.ToString(Conversions.ToDecimal(ObjectSize) / TB)) + " TB";
+                                    ObjectSize = this.formatDecimal(Conversions.ToString(Conversions.ToDecimal(ObjectSize) / TB)) + " TB";
                                 else
                                     ObjectSize = "1,00 PB";
                             }
@@ -326,9 +326,9 @@ namespace SS_Optimizer
                         }
 
                         TabControl1.SelectedTab = TabPage7;
-                        System.Net.HttpWebRequest notes = (System.Net.HttpWebRequest)System.Net.WebRequest.Create(UpdateServer + "Release_Notes.txt");
-                        System.Net.HttpWebResponse note = (System.Net.HttpWebResponse)notes.GetResponse();
-                        System.IO.StreamReader releasenotes = new System.IO.StreamReader(note.GetResponseStream());
+                        System.Net.HttpWebRequest notesReq = (System.Net.HttpWebRequest)System.Net.WebRequest.Create(UpdateServer + "Release_Notes.txt");
+                        System.Net.HttpWebResponse notesRes = (System.Net.HttpWebResponse)notesReq.GetResponse();
+                        System.IO.StreamReader releasenotes = new System.IO.StreamReader(notesRes.GetResponseStream());
                         string RNote = releasenotes.ReadToEnd();
                         releasenotes.Close();
                         RichTextBox1.Text = RNote;
